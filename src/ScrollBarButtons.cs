@@ -210,6 +210,23 @@ namespace ScrollTest
             //and I don't know why I need this, but I think the invalidate should be enough
             PerformLayout();
         }
+
+        /// <summary>
+        /// Up button at the top, Down button at the bottom, each LeftRightPad in from the sides and
+        /// TopBottomPad from its end, sized by the image hint; the scroll bar fills the gap between
+        /// them, InterButtonPad from each.
+        /// </summary>
+        private void ScrollBarButtons_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+        {
+            int iWidth = ClientSize.Width - 2 * m_iLeftRightPad;
+            int iUpHeight = (int) (iWidth / m_UpButton.WidthOverHeightHint());
+            int iDownHeight = (int) (iWidth / m_DownButton.WidthOverHeightHint());
+
+            m_UpButton.SetBounds(m_iLeftRightPad, m_iTopBottomPad, iWidth, iUpHeight);
+            m_DownButton.SetBounds(m_iLeftRightPad, ClientSize.Height - m_iTopBottomPad - iDownHeight, iWidth, iDownHeight);
+            m_vScrollBar.SetBounds(m_iLeftRightPad, m_UpButton.Bottom + m_iInterButtonPad,
+                iWidth, m_DownButton.Top - m_UpButton.Bottom - 2 * m_iInterButtonPad);
+        }
         #endregion
 
         #region designer generated
