@@ -156,6 +156,10 @@ namespace ScrollTest
             if(m_ScrollBarControl == null)
                 return;
 
+            // Read before the range changes: moving Minimum or Maximum past Value moves Value, and
+            // ValueChanged writes that into the target.
+            int iScrollPosition = m_ScrollBarControl.ScrollPosition;
+
             // WinForms scroll bars reach only Maximum - LargeChange + 1 by dragging, so
             // LargeChange is added to let the thumb reach the last position. Example: max 90, page
             // 10 gives Maximum 100.
@@ -172,7 +176,7 @@ namespace ScrollTest
 
             // Set last, after the range and changes, so the value falls inside the new range;
             // setting Value raises ValueChanged, which writes the position back to the target.
-            m_vScrollBar.Value = m_ScrollBarControl.ScrollPosition;
+            m_vScrollBar.Value = iScrollPosition;
         }
         private void SetEnabledState()
         {
