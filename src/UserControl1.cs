@@ -68,6 +68,7 @@ namespace ScrollTest
 			this.m_ContainedControl.Text = "m_ContainedControl";
 			this.Controls.Add(this.m_ContainedControl);
 			this.Name = "UserControl1";
+			this.SizeChanged += new System.EventHandler(this.UserControl1_SizeChanged);
 			this.ResumeLayout(false);
 
 		}
@@ -147,6 +148,15 @@ namespace ScrollTest
 		{
 			add { m_evScrollSizeChanged += value; }
 			remove { m_evScrollSizeChanged -= value; }
+		}
+
+		/// <summary>
+		/// The maximum and the page both depend on the visible height.
+		/// </summary>
+		private void UserControl1_SizeChanged(object sender, System.EventArgs e)
+		{
+			if (m_evScrollSizeChanged != null)
+				m_evScrollSizeChanged(this, EventArgs.Empty);
 		}
 
 		#endregion

@@ -238,6 +238,8 @@ namespace ScrollTest
 		private void m_GridControl_RowsInserted(object sender, Syncfusion.Windows.Forms.Grid.GridRangeInsertedEventArgs e)
 		{
 			ResizeGridRowHeights();
+			if (m_evScrollSizeChanged != null)
+				m_evScrollSizeChanged(this, EventArgs.Empty);
 		}
 	}
 }

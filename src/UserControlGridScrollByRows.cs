@@ -79,6 +79,7 @@ namespace ScrollTest
 			this.gridControl1.TabIndex = 0;
 			this.gridControl1.Text = "gridControl1";
 			this.gridControl1.VScrollBehavior = Syncfusion.Windows.Forms.Grid.GridScrollbarMode.Disabled;
+			this.gridControl1.RowsInserted += new Syncfusion.Windows.Forms.Grid.GridRangeInsertedEventHandler(this.gridControl1_RowsInserted);
 			// 
 			// UserControlGridScrollByRows
 			// 
@@ -149,6 +150,12 @@ namespace ScrollTest
 		{
 			add { m_evScrollSizeChanged += value; }
 			remove { m_evScrollSizeChanged -= value; }
+		}
+
+		private void gridControl1_RowsInserted(object sender, Syncfusion.Windows.Forms.Grid.GridRangeInsertedEventArgs e)
+		{
+			if (m_evScrollSizeChanged != null)
+				m_evScrollSizeChanged(this, EventArgs.Empty);
 		}
 
 		#endregion
