@@ -161,9 +161,9 @@ namespace ScrollTest
             int iScrollPosition = m_ScrollBarControl.ScrollPosition;
 
             // WinForms scroll bars reach only Maximum - LargeChange + 1 by dragging, so
-            // LargeChange is added to let the thumb reach the last position. Example: max 90, page
-            // 10 gives Maximum 100.
-            m_vScrollBar.Maximum = m_ScrollBarControl.GetMaxScrollPosition() + m_ScrollBarControl.GetLargeChangeValue();
+            // LargeChange - 1 is added to let the thumb reach the last position. Example: max 90,
+            // page 10 gives Maximum 99.
+            m_vScrollBar.Maximum = m_ScrollBarControl.GetMaxScrollPosition() + m_ScrollBarControl.GetLargeChangeValue() - 1;
             m_vScrollBar.Minimum = m_ScrollBarControl.GetMinScrollPosition();
 
             m_vScrollBar.LargeChange = m_ScrollBarControl.GetLargeChangeValue();

@@ -36,7 +36,7 @@ namespace ScrollTest.Tests
 
 				Assert.Same(userControl, scrollButtons.ScrollableControl);
 				Assert.Same(userControl, propertyGrid.SelectedObject);
-				Assert.Equal(userControl.GetMaxScrollPosition() + userControl.GetLargeChangeValue(), bar.Maximum);
+				Assert.Equal(userControl.GetMaxScrollPosition() + userControl.GetLargeChangeValue() - 1, bar.Maximum);
 				Assert.False(Find(form, "m_buttonSetUserControlScrollable").Enabled);
 
 				((Button)Find(form, "m_buttonSetGridScrollableByRows")).PerformClick();
@@ -45,7 +45,7 @@ namespace ScrollTest.Tests
 				Assert.Same(grid, scrollButtons.ScrollableControl);
 				Assert.Same(grid, propertyGrid.SelectedObject);
 				Assert.Equal(1, bar.Minimum);
-				Assert.Equal(grid.GetMaxScrollPosition() + grid.GetLargeChangeValue(), bar.Maximum);
+				Assert.Equal(grid.GetMaxScrollPosition() + grid.GetLargeChangeValue() - 1, bar.Maximum);
 				Assert.False(Find(form, "m_buttonSetGridScrollableByRows").Enabled);
 				Assert.True(Find(form, "m_buttonSetUserControlScrollable").Enabled);
 				Assert.True(Find(form, "m_buttonSetGridScrollableByPixels").Enabled);
@@ -89,7 +89,7 @@ namespace ScrollTest.Tests
 				TypeDescriptor.GetProperties(userControl)["Size"].SetValue(userControl, new Size(150, 300));
 
 				Assert.Equal(300, bar.LargeChange);
-				Assert.Equal(userControl.GetMaxScrollPosition() + 300, bar.Maximum);
+				Assert.Equal(userControl.GetMaxScrollPosition() + 300 - 1, bar.Maximum);
 			}
 		}
 	}

@@ -26,7 +26,7 @@ namespace ScrollTest.Tests
 				int iVisible = userControl.DisplayRectangle.Height;
 
 				Assert.Equal(0, bar.Minimum);
-				Assert.Equal(800, bar.Maximum);
+				Assert.Equal(799, bar.Maximum);
 				Assert.Equal(iVisible, bar.LargeChange);
 				Assert.Equal(1, bar.SmallChange);
 				Assert.False(upButton.Enabled);
@@ -38,7 +38,9 @@ namespace ScrollTest.Tests
 				bar.Value = 100;
 				Assert.Equal(100, userControl.ScrollPosition);
 
-				bar.Value = userControl.GetMaxScrollPosition();
+				// The lowest value a dragged thumb reaches is the target's maximum.
+				bar.Value = bar.Maximum - bar.LargeChange + 1;
+				Assert.Equal(userControl.GetMaxScrollPosition(), bar.Value);
 				Assert.False(downButton.Enabled);
 				Assert.True(upButton.Enabled);
 			}
