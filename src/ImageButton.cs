@@ -256,12 +256,14 @@ namespace ScrollTest
         {
             if( a_args.Button.Equals(MouseButtons.Left) )
                 IsPressed = true;
+            base.OnMouseDown(a_args);
         }
 
 		override protected void OnMouseUp( MouseEventArgs a_args )
 		{
             if(IsPressed)
                 IsPressed = false;
+            base.OnMouseUp(a_args);
 		}
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,6 +11,16 @@ namespace ScrollTest.Tests
 			public void PressMouse(MouseButtons a_button)
 			{
 				OnMouseDown(new MouseEventArgs(a_button, 1, 0, 0, 0));
+			}
+
+			public void ReleaseMouse()
+			{
+				OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			}
+
+			public void PaintTo(Graphics a_graphics)
+			{
+				OnPaint(new PaintEventArgs(a_graphics, ClientRectangle));
 			}
 		}
 
@@ -89,12 +100,18 @@ namespace ScrollTest.Tests
 			using (ClickableImageButton button = new ClickableImageButton())
 			{
 				int iPressed = 0;
+				int iMouseEvents = 0;
 				button.Pressed += delegate { iPressed++; };
+				button.MouseDown += delegate { iMouseEvents++; };
+				button.MouseUp += delegate { iMouseEvents++; };
 
 				button.PressMouse(MouseButtons.Right);
 				Assert.Equal(0, iPressed);
 				button.PressMouse(MouseButtons.Left);
 				Assert.Equal(1, iPressed);
+				button.ReleaseMouse();
+				Assert.False(button.IsPressed);
+				Assert.Equal(3, iMouseEvents);
 
 				button.Enabled = false;
 				Assert.False(button.IsPressed);
