@@ -242,7 +242,8 @@ namespace ScrollTest
         public int TextWidth
         {
             get{
-                return (int) CreateGraphics().MeasureString(Text, Font).Width;
+                using(Graphics gTemp = CreateGraphics())
+                    return (int) gTemp.MeasureString(Text, Font).Width;
             }
         }
 
@@ -338,9 +339,11 @@ namespace ScrollTest
                                 new SizeF(Image.Width, Image.Height)), 
                                 GraphicsUnit.Pixel);
                             
-                            pe.Graphics.DrawString(Text, Font,
-                                new SolidBrush(ForeColor),
-                                new RectangleF(  new PointF(0, imageRect.Height + 1), stringSize), sf);
+                            using(SolidBrush foreBrush = new SolidBrush(ForeColor))
+                                pe.Graphics.DrawString(Text, Font,
+                                    foreBrush,
+                                    new RectangleF(  new PointF(0, Height - stringSize.Height - 1), stringSize), sf);
+                            sf.Dispose();
                         }
                         else if(m_LabelPosition.Equals(LABEL_POSITION.ONTOP))
                         {
@@ -356,9 +359,11 @@ namespace ScrollTest
                                 new SizeF(Image.Width, Image.Height)), 
                                 GraphicsUnit.Pixel);
                             
-                            pe.Graphics.DrawString(Text, Font,
-                                new SolidBrush(ForeColor),
-                                rect, sf);
+                            using(SolidBrush foreBrush = new SolidBrush(ForeColor))
+                                pe.Graphics.DrawString(Text, Font,
+                                    foreBrush,
+                                    rect, sf);
+                            sf.Dispose();
                         }
 
                     }

@@ -120,5 +120,33 @@ namespace ScrollTest.Tests
 				Assert.Equal(1, iPressed);
 			}
 		}
+
+		[Fact]
+		public void ImageButtonLabelSitsBelowAspectFittedImage()
+		{
+			using (ClickableImageButton button = new ClickableImageButton())
+			using (Bitmap wideImage = new Bitmap(100, 20))
+			using (Bitmap canvas = new Bitmap(50, 80))
+			using (Graphics graphics = Graphics.FromImage(canvas))
+			{
+				using (Graphics imageGraphics = Graphics.FromImage(wideImage))
+					imageGraphics.Clear(Color.Red);
+				graphics.Clear(Color.White);
+				button.Size = new Size(50, 80);
+				button.UpImage = wideImage;
+				button.PreserveImageAspect = true;
+				button.Text = "W";
+				button.ForeColor = Color.Black;
+
+				button.PaintTo(graphics);
+
+				// The image is 10 pixels high, centred in the image area; the label goes below it.
+				bool bLabelAtBottom = false;
+				for (int y = 50; y < 80; y++)
+					for (int x = 0; x < 50; x++)
+						bLabelAtBottom |= canvas.GetPixel(x, y).GetBrightness() < 0.3f;
+				Assert.True(bLabelAtBottom);
+			}
+		}
 	}
 }
