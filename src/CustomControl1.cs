@@ -54,6 +54,8 @@ namespace ScrollTest
 
                 currentY += lineHeight;
             }
+            blackPen.Dispose();
+            redPen.Dispose();
             base.OnPaint(pe);
         }
 

@@ -111,11 +111,11 @@ namespace ScrollTest
         #region Cleanup
         protected override void Dispose( bool disposing )
         {
-            // Detaching here removes the handler from the target so it does not keep this disposed
-            // control alive or call into it.
-            SetScrollableControl(null);
             if( disposing )
             {
+                // Detaching here removes the handler from the target so it does not keep this
+                // disposed control alive or call into it.
+                SetScrollableControl(null);
                 if (components != null) 
                 {
                     components.Dispose();

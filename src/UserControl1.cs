@@ -155,6 +155,8 @@ namespace ScrollTest
 		/// </summary>
 		private void UserControl1_SizeChanged(object sender, System.EventArgs e)
 		{
+			// Re-clamped first: a taller display lowers the maximum.
+			ScrollPosition = ScrollPosition;
 			if (m_evScrollSizeChanged != null)
 				m_evScrollSizeChanged(this, EventArgs.Empty);
 		}
