@@ -204,13 +204,13 @@ namespace ScrollTest
 
                     // Image height plus a 2 pixel gap plus text height maps to the given height.
                     // Example: 40x40 image, 16 pixel text, height 58 gives 58*40/58 = 40.
-                    double iWidthHint = (double) a_iHeight * Image.Width / (Image.Height + 2 + stringSize.Height);
+                    double widthHint = (double) a_iHeight * Image.Width / (Image.Height + 2 + stringSize.Height);
                     
                     // The button is never narrower than its text.
-                    if(iWidthHint <= stringSize.Width)
+                    if(widthHint <= stringSize.Width)
                         return ((int) (stringSize.Width + 2.5));
                     else
-                        return ((int) (iWidthHint + .5));
+                        return ((int) (widthHint + .5));
                 }
                 else
                     return (a_iHeight * Image.Width + Image.Height / 2) / Image.Height;
@@ -233,7 +233,7 @@ namespace ScrollTest
                 return ((double)Image.Width) / (Image.Height + 2 + stringSize.Height);
             }
             else
-                return ((double)Image.Width) / ((double) Image.Height);
+                return ((double)Image.Width) / Image.Height;
         }
 
         /// <summary>
@@ -318,12 +318,12 @@ namespace ScrollTest
                                 {
                                     // Example: width 50, image 100x40, gives a 20 pixel high
                                     // image.
-                                    float _newHeight = (Width * Image.Height)/Image.Width;
+                                    float scaledHeight = (Width * Image.Height)/Image.Width;
                                     imageRect = 
                                         new RectangleF(0, 
-                                        (newHeight - _newHeight) / 2,
+                                        (newHeight - scaledHeight) / 2,
                                         Width,
-                                        _newHeight);
+                                        scaledHeight);
                                 }
                             }
                             else
