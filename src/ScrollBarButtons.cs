@@ -6,7 +6,7 @@ using System.Diagnostics;
 namespace ScrollTest
 {
     /// <summary>
-    /// Summary description for ScrollButtons.
+    /// Summary description for ScrollBarButtons.
     /// </summary>
     public partial class ScrollBarButtons : System.Windows.Forms.UserControl
     {
